@@ -2,6 +2,7 @@ namespace kakeibo.Tests
 {
 	using System;
 	using System.Collections;
+	using System.Drawing;
 	using System.Windows.Forms;
 	using Xunit;
 
@@ -24,25 +25,31 @@ namespace kakeibo.Tests
 			himoku.SelectedIndex = 1;
 			Ui.Enter(main, "textBox1", "2000");
 			Ui.Click(main, "button1");
-			Ui.Enter(main, "textBox2", "10000");
+			Ui.Enter(main, "textBox2", "20000");
 			Ui.Click(main, "button2");
 
+			// 8,000 of 食費 (3,000 + 5,000) stands full height, 2,000 of 光熱費 a quarter of it.
 			Ui.Menu(main, "menuItem2");
-			Hashtable month = Ui.Get<Hashtable>(Ui.Open<WinForm2>(), "hashtable1");
-			Assert.Equal(2, month.Count);
-			Assert.Equal("8000", month["食費"]);
-			Assert.Equal("2000", month["光熱費"]);
+			WinForm2 month = Ui.Open<WinForm2>();
+			Bitmap bars = Ui.Screen(month);
+			int column = 0;
+			foreach (string name in Ui.Get<Hashtable>(month, "hashtable1").Keys)
+			{
+				Assert.Equal(name == "食費" ? 200 : 50, Ui.Count(bars, column * 50 + 25, Color.Green));
+				column++;
+			}
+			Assert.Equal(2, column);
 
-			// WinForm3 keeps its six months oldest first, the chosen one at index 5.
+			// The chosen month, last, spends 10,000 against an income of 20,000; the five months
+			// before it have no spending.
 			Ui.Menu(main, "menuItem3");
-			WinForm3 year = Ui.Open<WinForm3>();
-			Hashtable[] months = Ui.Get<Hashtable[]>(year, "hashtable");
-			Assert.Equal(new[] { 0, 0, 0, 0, 0, 10000 }, Ui.Get<int[]>(year, "shunyu"));
-			Assert.Equal("8000", months[5]["食費"]);
-			Assert.Equal("2000", months[5]["光熱費"]);
-			Assert.Equal("0", months[0]["食費"]);
-			Assert.Equal("0", months[4]["光熱費"]);
-			Ui.Pump();
+			Bitmap year = Ui.Screen(Ui.Open<WinForm3>());
+			Assert.Equal(100, Ui.Count(year, 275, Color.Green));
+			Assert.InRange(Ui.Top(year, 275, Color.Red), 0, 1);
+			for (int n = 0; n < 5; n++)
+			{
+				Assert.Equal(0, Ui.Count(year, n * 50 + 25, Color.Green));
+			}
 		}
 
 		[Fact]
