@@ -142,12 +142,18 @@ namespace kakeibo
 			foreach (string s in hashtable1.Keys) 
 			{
 				// The baseline is y 200 and a bar's height is amount / max × 200, so 2,000 of
-				// 8,000 gives height 50 with its top at 150.
-				g.FillRectangle(new SolidBrush(Color.Green),j * 50 + 15, (float)(maxvalue - Convert.ToInt32((string)hashtable1[s]))/(float)maxvalue * 200,20,(float)Convert.ToInt32((string)hashtable1[s])/(float)maxvalue * 200);
+				// 8,000 gives height 50 with its top at 150. When every amount is zero no bar is
+				// scaled, which avoids dividing by zero; labels are still drawn.
+				if(maxvalue != 0)
+				{
+					g.FillRectangle(new SolidBrush(Color.Green),j * 50 + 15, (float)(maxvalue - Convert.ToInt32((string)hashtable1[s]))/(float)maxvalue * 200,20,(float)Convert.ToInt32((string)hashtable1[s])/(float)maxvalue * 200);
+				}
 				g.DrawString(s, font, new SolidBrush(Color.Black),j * 50 + 5, 205);
 				g.DrawString(formatAmount(Convert.ToInt32(hashtable1[s])), font, new SolidBrush(Color.Black),j * 50 + 5 - (formatAmount(Convert.ToInt32(hashtable1[s]))).Length / 2, 205 + font.Height);
 				j++;
 			}
+			g.Dispose();
+			font.Dispose();
 		}
 
 		private void menuItem1_Click(object sender, System.EventArgs e)

@@ -234,6 +234,8 @@ namespace kakeibo
 			g.DrawString(""+this.formatAmount(this.shunyu[c+1]), font, new SolidBrush(Color.Black),(c+1) * 50 + 5-(this.formatAmount(this.shunyu[c+1])).Length / 2+7, 205 + font.Height -10);
 			g.DrawString("(収入)",font, new SolidBrush(Color.Red), 310,208);
 			g.DrawString("(支出)",font, new SolidBrush(Color.Green), 310,220);
+			g.Dispose();
+			font.Dispose();
 
 		}
 
@@ -290,6 +292,7 @@ namespace kakeibo
 			// Legend entries stack 13 pixels apart at x 330, starting at y 33.
 			g.DrawString(""+himoku, font, new SolidBrush(carray[j % carray.Length]),330,20 +k * 13);
 			j = j + 1;
+			pen1.Dispose();
 			}
 
 			for(int n = 0; n < 6; n++)
@@ -299,6 +302,8 @@ namespace kakeibo
 			
 			}
 			g.DrawLine(new Pen(new SolidBrush(Color.Black),2),0,200,sizew-130,200);
+			g.Dispose();
+			font.Dispose();
 		}
 
 
