@@ -88,13 +88,6 @@ namespace kakeibo
 
 		private void WinForm2_Load(object sender, System.EventArgs e)
 		{
-		     	string value = "";
-			foreach (string key in hashtable1.Keys) 
-			{
-					 value = value + key + ((string)hashtable1[key]) + "\n";
-				
-			}
-
 			// One 50-pixel column per category plus a 10-pixel margin, so four categories give 210
 			// by 220.
 			int i = hashtable1.Count * 50 + 10;
