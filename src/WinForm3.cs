@@ -206,12 +206,12 @@ namespace kakeibo
 				// are still drawn.
 				if(maxvalue != 0)
 				{
-					g.FillRectangle(new SolidBrush(Color.Green),n * 50 + 15, (float)(maxvalue - Convert.ToInt32(""+total))/(float)maxvalue * 200,20,(float)Convert.ToInt32(""+total)/(float)maxvalue * 200);
+					g.FillRectangle(new SolidBrush(Color.Green),n * 50 + 15, (float)(maxvalue - total)/(float)maxvalue * 200,20,(float)total/(float)maxvalue * 200);
 				}
-				g.DrawString(""+formatAmount(total), font, new SolidBrush(Color.Black),n * 50 + 5-(formatAmount(total)).Length / 2+7, 205 + font.Height+3);
+				g.DrawString(formatAmount(total), font, new SolidBrush(Color.Black),n * 50 + 5-(formatAmount(total)).Length / 2+7, 205 + font.Height+3);
 				// Column n shows the month of theTime minus (5 − n), so with June selected the
 				// labels run January to June.
-				g.DrawString(""+this.theTime.AddMonths(-(6 - n) + 1).Month+" 月", font, new SolidBrush(Color.Black),n * 50 + 5+7, 205 + font.Height+16);
+				g.DrawString(this.theTime.AddMonths(-(6 - n) + 1).Month+" 月", font, new SolidBrush(Color.Black),n * 50 + 5+7, 205 + font.Height+16);
 
 			}
 			float pointa =0;
@@ -224,14 +224,14 @@ namespace kakeibo
 				c = n;
 				if(maxvalue != 0)
 				{
-					pointa = (float)(maxvalue - Convert.ToInt32(""+this.shunyu[n]))/(float)maxvalue * 200;
-					pointb = (float)(maxvalue - Convert.ToInt32(""+this.shunyu[n+1]))/(float)maxvalue * 200;
+					pointa = (float)(maxvalue - this.shunyu[n])/(float)maxvalue * 200;
+					pointb = (float)(maxvalue - this.shunyu[n+1])/(float)maxvalue * 200;
 					g.DrawLine(new Pen(new SolidBrush(Color.Red),2), n * 50 + 25, pointa,(n+1) * 50 + 25, pointb);
 				}
-				g.DrawString(""+this.formatAmount(this.shunyu[n]), font, new SolidBrush(Color.Black),n * 50 + 5-(this.formatAmount(this.shunyu[n])).Length / 2+7, 205 + font.Height -10);
+				g.DrawString(this.formatAmount(this.shunyu[n]), font, new SolidBrush(Color.Black),n * 50 + 5-(this.formatAmount(this.shunyu[n])).Length / 2+7, 205 + font.Height -10);
 			}
 			// The loop stops one short, so the last income label is drawn here with c + 1 = 5.
-			g.DrawString(""+this.formatAmount(this.shunyu[c+1]), font, new SolidBrush(Color.Black),(c+1) * 50 + 5-(this.formatAmount(this.shunyu[c+1])).Length / 2+7, 205 + font.Height -10);
+			g.DrawString(this.formatAmount(this.shunyu[c+1]), font, new SolidBrush(Color.Black),(c+1) * 50 + 5-(this.formatAmount(this.shunyu[c+1])).Length / 2+7, 205 + font.Height -10);
 			g.DrawString("(収入)",font, new SolidBrush(Color.Red), 310,208);
 			g.DrawString("(支出)",font, new SolidBrush(Color.Green), 310,220);
 			g.Dispose();
@@ -290,7 +290,7 @@ namespace kakeibo
 
 			k++;
 			// Legend entries stack 13 pixels apart at x 330, starting at y 33.
-			g.DrawString(""+himoku, font, new SolidBrush(carray[j % carray.Length]),330,20 +k * 13);
+			g.DrawString(himoku, font, new SolidBrush(carray[j % carray.Length]),330,20 +k * 13);
 			j = j + 1;
 			pen1.Dispose();
 			}
@@ -298,7 +298,7 @@ namespace kakeibo
 			for(int n = 0; n < 6; n++)
 			{
 			
-				g.DrawString(""+this.theTime.AddMonths(-(6 - n) + 1).Month+" 月", font, new SolidBrush(Color.Black),n * 50 + 5+7, 205 + font.Height);
+				g.DrawString(this.theTime.AddMonths(-(6 - n) + 1).Month+" 月", font, new SolidBrush(Color.Black),n * 50 + 5+7, 205 + font.Height);
 			
 			}
 			g.DrawLine(new Pen(new SolidBrush(Color.Black),2),0,200,sizew-130,200);
